@@ -27,11 +27,13 @@ namespace AutoGateway
             try
             {
                 // A single ping with the default timeout. A host name that cannot be resolved
-                // throws PingException, which counts as offline.
+                // throws PingException (SocketException under Mono), which counts as offline.
                 PingReply reply = p.Send("www.google.com");
                 result = (reply.Status == IPStatus.Success);
             }
             catch (PingException)
+            { }
+            catch (System.Net.Sockets.SocketException)
             { }
             return result;
         }
