@@ -35,6 +35,8 @@ namespace AutoGateway
             { }
             catch (System.Net.Sockets.SocketException)
             { }
+            finally
+            { p.Dispose(); }
             return result;
         }
 
@@ -187,6 +189,7 @@ namespace AutoGateway
             proc.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             proc.StartInfo.Arguments = command;
             proc.Start();
+            proc.Dispose();
 
             command = string.Format(@"interface ip set dnsservers name=""{0}""  source=dhcp", SafeName(AdapterName));
             Process proc2 = new Process();
@@ -194,6 +197,7 @@ namespace AutoGateway
             proc2.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             proc2.StartInfo.Arguments = command;
             proc2.Start();
+            proc2.Dispose();
         }
 
         public static void ChangeGateway(string AdapterName, string mIP, string mMask, string mGate, string mDNS)
@@ -209,6 +213,7 @@ namespace AutoGateway
             proc.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             proc.StartInfo.Arguments = command;
             proc.Start();
+            proc.Dispose();
 
             // Only DNS1 is applied, as the single static DNS server.
             command = string.Format(@"interface ip set dns name=""{0}"" static {1}", SafeName(AdapterName), MyDNS);
@@ -217,6 +222,7 @@ namespace AutoGateway
             proc2.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             proc2.StartInfo.Arguments = command;
             proc2.Start();
+            proc2.Dispose();
         }
     }
 }

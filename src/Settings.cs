@@ -35,6 +35,7 @@ namespace AutoGateway
                 MyReg.SetValue("AutoGateway", System.Windows.Forms.Application.ExecutablePath.ToString());
             else
                 MyReg.DeleteValue("AutoGateway", false);
+            MyReg.Close();
         }
 
 
@@ -98,6 +99,7 @@ namespace AutoGateway
             RegistryKey MyReg = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
             // A missing value returns the "No" default. Any other stored string counts as enabled.
             String a = (String)MyReg.GetValue("AutoGateway", "No");
+            MyReg.Close();
             if (a!="No")
                 return true;
             else
