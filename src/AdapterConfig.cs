@@ -5,7 +5,7 @@ namespace AutoGateway
 {
     public class AdapterConfig : INotifyPropertyChanged
     {
-        private static List<AdapterConfig> gt = new List<AdapterConfig>();
+        private static List<AdapterConfig> adapterConfigs = new List<AdapterConfig>();
 
         private string _gateWayIP;
         private string _IP;
@@ -68,7 +68,7 @@ namespace AutoGateway
         {
             // The initializer sets properties before any handler can subscribe, so adding raises
             // no PropertyChanged events. Duplicates are accepted.
-            gt.Add(new AdapterConfig
+            adapterConfigs.Add(new AdapterConfig
             {
                 GatewayIP = sGatewayIP,
                 IP = sIP,
@@ -89,7 +89,7 @@ namespace AutoGateway
 
             // Returns the shared list itself, so changes made by one caller are seen by every
             // later caller.
-            return gt;
+            return adapterConfigs;
 
         }
     }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Xml;
@@ -26,13 +25,13 @@ namespace AutoGateway
         public static bool DHCP { get; set; }
         public static bool RunOnStartup { get; set; }
 
-        public static void SetStartup(bool strpValue)
+        public static void SetStartup(bool enabled)
         {
             // The value named AutoGateway holds the executable path. DeleteValue with false does
             // not throw when the value is absent.
             RegistryKey MyReg = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
-            if (strpValue)
-                MyReg.SetValue("AutoGateway", System.Windows.Forms.Application.ExecutablePath.ToString());
+            if (enabled)
+                MyReg.SetValue("AutoGateway", System.Windows.Forms.Application.ExecutablePath);
             else
                 MyReg.DeleteValue("AutoGateway", false);
             MyReg.Close();
@@ -98,9 +97,9 @@ namespace AutoGateway
         {
             RegistryKey MyReg = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
             // A missing value returns the "No" default. Any other stored string counts as enabled.
-            String a = (String)MyReg.GetValue("AutoGateway", "No");
+            String value = (String)MyReg.GetValue("AutoGateway", "No");
             MyReg.Close();
-            if (a!="No")
+            if (value!="No")
                 return true;
             else
             {
@@ -131,7 +130,6 @@ namespace AutoGateway
         {
             XmlWriterSettings MyWriterSettings = new XmlWriterSettings();
             MyWriterSettings.Indent = true;
-            var order = new BindingList<AdapterConfig>();
             using (XmlWriter writer = XmlWriter.Create("adapters.xml", MyWriterSettings))
             {
                 writer.WriteStartDocument();
@@ -146,10 +144,9 @@ namespace AutoGateway
                     writer.WriteElementString("MAC", a.Mac);
                     writer.WriteEndElement();
 
-                    order = a.AdapterConfig;
                     writer.WriteStartElement("Gateways");
 
-                    foreach(AdapterConfig ac in order)
+                    foreach(AdapterConfig ac in a.AdapterConfig)
                     {
                         writer.WriteStartElement("Gateway");
                         writer.WriteAttributeString("IP", ac.IP);
@@ -174,7 +171,7 @@ namespace AutoGateway
             using (XmlReader reader = XmlReader.Create("adapters.xml"))
             {
                 Adapter MyAdapt = new Adapter();
-                DateTime Bday = DateTime.Now;
+                DateTime registered = DateTime.Now;
                 string nodeValue = "";
                 // Clears the shared list, so lists returned by earlier calls are emptied too.
                 NetAdapters.Clear();
@@ -215,7 +212,7 @@ namespace AutoGateway
                                 MyAdapt.Mac = reader.Value;
                                 break;
                             case "registrovan":
-                                Bday = DateTime.Parse(reader.Value);
+                                registered = DateTime.Parse(reader.Value);
                                 break;
                         }
 
