@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Net.NetworkInformation;
@@ -67,7 +66,6 @@ namespace AutoGateway
             Console.WriteLine("connection checked");
 
             string SSID;
-            Adapter MyAdapter;
 
             string MyGateWayIP = "";
             string MyIP = "";
@@ -76,7 +74,7 @@ namespace AutoGateway
             bool inRange;
 
             bool ok = false;
-            int no = 0;
+            int index = 0;
 
             var inet = CheckInternet();
 
@@ -112,22 +110,18 @@ namespace AutoGateway
                 }
                 if (ok)
                 {
-                    List<Adapter> mg =
-                    Settings.LoadAdapters();
-                    foreach (Adapter a
-                        in mg)
+                    foreach (Adapter a in Settings.LoadAdapters())
                     {
                         // Adapters without profiles are skipped. If several share the name, the
                         // last match supplies the values.
                         if (a.Name == Settings.adapterInUse && a.AdapterConfig.Count > 0)
                         {
-                            MyAdapter = a;
-                            no = GetRandomNumber(MyAdapter.AdapterConfig.Count);
-                            Console.WriteLine("nahodne cislo" + no);
-                            MyGateWayIP = a.AdapterConfig[no].GatewayIP;
-                            MyIP = a.AdapterConfig[no].IP;
-                            MyMask = a.AdapterConfig[no].Mask;
-                            MyDNS = a.AdapterConfig[no].DNS1;
+                            index = GetRandomNumber(a.AdapterConfig.Count);
+                            Console.WriteLine("nahodne cislo" + index);
+                            MyGateWayIP = a.AdapterConfig[index].GatewayIP;
+                            MyIP = a.AdapterConfig[index].IP;
+                            MyMask = a.AdapterConfig[index].Mask;
+                            MyDNS = a.AdapterConfig[index].DNS1;
                         }
                     }
 
